@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Holds level buttons only; no behaviour.
+/// </summary>
+public class LevelUnlockManager : MonoBehaviour
+{
+    [SerializeField] Button[] levelButtons;
+}
