@@ -56,8 +56,8 @@ public class CaptureAndShare : MonoBehaviour
     void FinishSharing(eShareResult _result)
     {
         Debug.Log(_result);
-        // In Room1, the tidy state gets the top banner and everything else gets the bottom one.
-        if(LevelsManager.levelsName.Equals("Room1") || LevelsManager.levelsName.Equals("Room1"))
+        // Room1's and Room2's tidy state get the top banner and everything else gets the bottom one.
+        if(LevelsManager.levelsName.Equals("Room1") || LevelsManager.levelsName.Equals("Room2"))
         {
             if(GameManager.Instance.CurrentGameState == GameManager.GameState.tidy)
                 AdsManager.Instance.ShowTopBanner();

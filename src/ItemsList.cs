@@ -17,7 +17,7 @@ public class ItemsList : MonoBehaviour
             items[i].target = targetsContainer.GetChild(i).gameObject;
             items[i].item = itemsContainer.GetChild(i).gameObject;
 
-            items[i].item.GetComponent<Draggable>().target = itemsContainer.GetChild(i).gameObject;
+            items[i].item.GetComponent<Draggable>().target = targetsContainer.GetChild(i).gameObject;
         }
     }
     

@@ -1,0 +1,8 @@
+// Stand-in for Unity's HideInInspector attribute: an editor hint (no effect here).
+namespace UnityEngine
+{
+    [System.AttributeUsage(System.AttributeTargets.Field)]
+    public sealed class HideInInspector : System.Attribute
+    {
+    }
+}

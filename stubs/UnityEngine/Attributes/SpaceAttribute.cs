@@ -1,0 +1,18 @@
+// Stand-in for Unity's Space attribute: Inspector spacing (no effect here).
+namespace UnityEngine
+{
+    [System.AttributeUsage(System.AttributeTargets.Field, AllowMultiple = true)]
+    public class SpaceAttribute : System.Attribute
+    {
+        public readonly float height;
+
+        public SpaceAttribute() : this(8f)
+        {
+        }
+
+        public SpaceAttribute(float height)
+        {
+            this.height = height;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for Unity's IEventSystemHandler: the marker of every event-system handler interface.
+namespace UnityEngine.EventSystems
+{
+    public interface IEventSystemHandler
+    {
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for Unity's Font: a plain asset with a name.
+namespace UnityEngine
+{
+    public class Font : Object
+    {
+        public Font()
+        {
+        }
+
+        public Font(string name)
+        {
+            this.name = name;
+        }
+    }
+}

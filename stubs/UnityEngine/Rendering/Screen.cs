@@ -1,0 +1,9 @@
+// Stand-in for Unity's Screen: its size in pixels, settable by the host (default 1920x1080).
+namespace UnityEngine
+{
+    public static class Screen
+    {
+        public static int width { get; set; } = 1920;
+        public static int height { get; set; } = 1080;
+    }
+}
