@@ -566,6 +566,29 @@ namespace UnityEngine
             return copy;
         }
 
+        /// <summary>Unity's serializer leaves no serialized array, list or string of a script null.</summary>
+        internal static void InitSerialized(Component c)
+        {
+            for (System.Type type = c.GetType(); !IsEngineType(type); type = type.BaseType)
+            {
+                foreach (FieldInfo field in type.GetFields(AnyInstance | BindingFlags.DeclaredOnly))
+                {
+                    System.Type t = field.FieldType;
+                    if (field.GetValue(c) != null || !IsSerialized(field))
+                        continue;
+                    if (t.IsArray)
+                        field.SetValue(c, System.Array.CreateInstance(t.GetElementType(), 0));
+                    else if (t == typeof(string) || (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)))
+                        field.SetValue(c, t == typeof(string) ? "" : System.Activator.CreateInstance(t));
+                }
+            }
+        }
+
+        static bool IsSerialized(FieldInfo field)
+        {
+            return (field.IsPublic || field.IsDefined(typeof(SerializeField), false)) && !field.IsNotSerialized;
+        }
+
         static bool IsEngineType(System.Type type)
         {
             string ns = type.Namespace ?? "";
@@ -578,8 +601,7 @@ namespace UnityEngine
             {
                 foreach (FieldInfo field in type.GetFields(AnyInstance | BindingFlags.DeclaredOnly))
                 {
-                    bool serialized = (field.IsPublic || field.IsDefined(typeof(SerializeField), false)) && !field.IsNotSerialized;
-                    if (!allFields && !serialized)
+                    if (!allFields && !IsSerialized(field))
                         continue;
                     field.SetValue(to, Remap(field.GetValue(from), map));
                 }

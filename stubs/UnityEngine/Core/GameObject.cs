@@ -90,6 +90,7 @@ namespace UnityEngine
                 return ReplaceTransformWithRect();
             var component = (Component)System.Activator.CreateInstance(type, true);
             component.Attach(this);
+            Engine.InitSerialized(component);
             components.Add(component);
             if (activeInHierarchy)
                 Engine.Wake(component);
