@@ -13,7 +13,8 @@ public class AdjustTimeScale : MonoBehaviour
     private void Update()
     {
         // Scrolling up raises the time scale by 0.1 up to about 1. Scrolling down lowers it only
-        // while it is at least 0.2, so the floor is about 0.1.
+        // while it is above 0.15 (0.2 reached in float steps is just under .2f), so the floor is
+        // about 0.1.
         if (Input.GetAxis("Mouse ScrollWheel") > 0)
         {
             if (Time.timeScale < 1.0f)
@@ -28,7 +29,7 @@ public class AdjustTimeScale : MonoBehaviour
         }
         else if (Input.GetAxis("Mouse ScrollWheel") < 0)
         {
-            if (Time.timeScale >= .2f)
+            if (Time.timeScale > .15f)
             {
                 Time.timeScale -= .1f;
             }
