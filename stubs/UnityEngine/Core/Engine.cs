@@ -53,9 +53,9 @@ namespace UnityEngine
             Render();
             StepCoroutines(true);
             Input.EndFrame();
-            RunDestroys();
             if (sceneToLoad.HasValue)
                 LoadNow();
+            RunDestroys();
         }
 
         public static void Frames(int count, float dt = 1 / 60f)
