@@ -5,6 +5,7 @@ public class WaterDogScene : MonoBehaviour
     public ParticleSystem shampoo;
     public Image manshafaButton;
     int maxParticlesOri;
+    float drain;
 
     private void Awake()
     {
@@ -19,12 +20,14 @@ public class WaterDogScene : MonoBehaviour
     }
 
     /// <summary>
-    /// Each frame drains deltaTime × original / 4 particles, truncated to int, which is about a
-    /// quarter of the original count per second.
+    /// Each frame drains deltaTime × original / 4 particles, the part below a whole particle carried
+    /// to the next frame, which is a quarter of the original count per second.
     /// </summary>
     private void Update()
     {
-        shampoo.maxParticles -= (int)(Time.deltaTime * maxParticlesOri / 4);
+        drain += Time.deltaTime * maxParticlesOri / 4;
+        shampoo.maxParticles -= (int)drain;
+        drain -= (int)drain;
         // At zero the manshafa button accepts clicks again, the shampoo is destroyed and this
         // object is hidden.
         if (shampoo.maxParticles <= 0)
