@@ -36,11 +36,6 @@ namespace UnityEngine
             return RuntimeInformation.IsOSPlatform(OSPlatform.OSX) ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer;
         }
 
-        public static bool isPlaying
-        {
-            get { return true; }
-        }
-
         public static void OpenURL(string url)
         {
             openedURLs.Add(url);

@@ -38,7 +38,6 @@ namespace UnityEngine
             Time.unscaledDeltaTime = dt;
             Time.deltaTime = dt * Time.timeScale;
             Time.time += Time.deltaTime;
-            Time.unscaledTime += dt;
             Time.frameCount++;
 
             StartNew();
@@ -330,11 +329,6 @@ namespace UnityEngine
             invokes.RemoveAll(p => p.owner == owner && (method == null || p.method == method));
         }
 
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return invokes.Any(p => p.owner == owner && p.method == method);
-        }
-
         static void RunInvokes()
         {
             foreach (Pending due in invokes.Where(p => p.due <= Time.time).OrderBy(p => p.due).ToList())
@@ -351,15 +345,6 @@ namespace UnityEngine
             coroutines.Add(co);
             Advance(co);
             return co;
-        }
-
-        internal static void StopCoroutines(MonoBehaviour owner, Coroutine which)
-        {
-            foreach (Coroutine co in coroutines.Where(c => c.owner == owner && (which == null || c == which)).ToList())
-            {
-                co.done = true;
-                coroutines.Remove(co);
-            }
         }
 
         static void StepCoroutines(bool endOfFrame)
@@ -544,8 +529,6 @@ namespace UnityEngine
             copy.transform.localPosition = source.transform.localPosition;
             copy.transform.localRotation = source.transform.localRotation;
             copy.transform.localScale = source.transform.localScale;
-            if (copy.transform is RectTransform rect)
-                rect.sizeDelta = ((RectTransform)source.transform).sizeDelta;
             map[source] = copy;
             map[source.transform] = copy.transform;
             foreach (Component c in source.components.Skip(1))

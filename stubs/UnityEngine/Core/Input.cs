@@ -10,7 +10,6 @@ namespace UnityEngine
         static readonly HashSet<int> buttonsUp = new HashSet<int>();
         static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-        static readonly HashSet<KeyCode> keysUp = new HashSet<KeyCode>();
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         static Touch[] touches = new Touch[0];
 
@@ -50,18 +49,13 @@ namespace UnityEngine
             return keysDown.Contains(key);
         }
 
-        public static bool GetKeyUp(KeyCode key)
-        {
-            return keysUp.Contains(key);
-        }
-
         /// <summary>Host side: presses or releases a key.</summary>
         public static void SetKey(KeyCode key, bool pressed)
         {
             if (pressed && keys.Add(key))
                 keysDown.Add(key);
-            else if (!pressed && keys.Remove(key))
-                keysUp.Add(key);
+            else if (!pressed)
+                keys.Remove(key);
         }
 
         public static float GetAxis(string axisName)
@@ -96,7 +90,6 @@ namespace UnityEngine
             buttonsDown.Clear();
             buttonsUp.Clear();
             keysDown.Clear();
-            keysUp.Clear();
         }
     }
 }

@@ -3,8 +3,6 @@ namespace UnityEngine
 {
     public class RectTransform : Transform
     {
-        public Vector2 sizeDelta;
-
         internal RectTransform()
         {
         }

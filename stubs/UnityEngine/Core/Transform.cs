@@ -1,10 +1,9 @@
 // Stand-in for Unity's Transform: a hierarchy whose local and world position, rotation and scale stay consistent.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
         Transform parentTransform;
@@ -155,11 +154,6 @@ namespace UnityEngine
             old.children.Clear();
         }
 
-        public int GetSiblingIndex()
-        {
-            return parentTransform == null ? 0 : parentTransform.children.IndexOf(this);
-        }
-
         public void SetSiblingIndex(int index)
         {
             if (parentTransform == null)
@@ -171,11 +165,6 @@ namespace UnityEngine
         public void SetAsFirstSibling()
         {
             SetSiblingIndex(0);
-        }
-
-        public void SetAsLastSibling()
-        {
-            SetSiblingIndex(int.MaxValue);
         }
 
         public Transform Find(string name)
@@ -205,9 +194,5 @@ namespace UnityEngine
             Rotate(new Vector3(xAngle, yAngle, zAngle));
         }
 
-        public IEnumerator GetEnumerator()
-        {
-            return children.ToArray().GetEnumerator();
-        }
     }
 }
