@@ -50,12 +50,6 @@ namespace UnityEngine
             get { return parentTransform == null ? ownScale : Vector3.Scale(parentTransform.lossyScale, ownScale); }
         }
 
-        public Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
-        }
-
         public Vector3 localEulerAngles
         {
             get { return ownRotation.eulerAngles; }
@@ -188,11 +182,5 @@ namespace UnityEngine
         {
             ownRotation = ownRotation * Quaternion.Euler(eulers);
         }
-
-        public void Rotate(float xAngle, float yAngle, float zAngle)
-        {
-            Rotate(new Vector3(xAngle, yAngle, zAngle));
-        }
-
     }
 }
