@@ -108,7 +108,8 @@ namespace UnityEngine
                         continue;
                     object value = field.GetValue(null);
                     initialStatics[field] = value;
-                    if (value is ICollection collection && collection.Count == 0)
+                    if (value != null && value.GetType().GetMethod("Clear", System.Type.EmptyTypes) != null
+                        && value.GetType().GetProperty("Count")?.GetValue(value) is int count && count == 0)
                         emptyAtStart.Add(field);
                 }
             }
@@ -116,14 +117,9 @@ namespace UnityEngine
 
         static void Restore(FieldInfo field, object initial)
         {
-            object now = field.GetValue(null);
-            if (initial is ICollection collection && ReferenceEquals(now, initial))
-            {
-                if (emptyAtStart.Contains(field))
-                    initial.GetType().GetMethod("Clear", System.Type.EmptyTypes)?.Invoke(initial, null);
-                return;
-            }
-            if (!field.IsInitOnly)
+            if (emptyAtStart.Contains(field) && ReferenceEquals(field.GetValue(null), initial))
+                initial.GetType().GetMethod("Clear", System.Type.EmptyTypes).Invoke(initial, null);
+            else if (!field.IsInitOnly)
                 field.SetValue(null, initial);
         }
 
