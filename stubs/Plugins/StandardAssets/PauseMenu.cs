@@ -6,11 +6,6 @@ public class PauseMenu : MonoBehaviour
 	float m_TimeScaleRef = 1f;
 	bool m_Paused;
 
-	public bool IsPaused
-	{
-		get { return m_Paused; }
-	}
-
 	public void MenuOn()
 	{
 		if (m_Paused)

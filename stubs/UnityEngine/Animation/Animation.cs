@@ -96,24 +96,6 @@ namespace UnityEngine
             return true;
         }
 
-        /// <summary>Stops every state and rewinds it.</summary>
-        public void Stop()
-        {
-            foreach (AnimationState s in states)
-            {
-                s.enabled = false;
-                s.time = 0f;
-            }
-        }
-
-        public void Stop(string name)
-        {
-            AnimationState s = Find(name);
-            if (s == null) return;
-            s.enabled = false;
-            s.time = 0f;
-        }
-
         private AnimationState Find(string name)
         {
             foreach (AnimationState s in states)

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Animator: a playback speed and named bool/trigger parameters (no state machine).
+// Stand-in for Unity's Animator: a playback speed and named trigger parameters (no state machine).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -10,20 +10,10 @@ namespace UnityEngine
         /// <summary>Playback speed; 0 freezes the animator.</summary>
         public float speed { get; set; } = 1f;
 
-        /// <summary>Sets the trigger; it reads back as true through GetBool until ResetTrigger.</summary>
+        /// <summary>Sets the trigger; it reads back as true through GetBool.</summary>
         public void SetTrigger(string name)
         {
             parameters[name] = true;
-        }
-
-        public void ResetTrigger(string name)
-        {
-            parameters[name] = false;
-        }
-
-        public void SetBool(string name, bool value)
-        {
-            parameters[name] = value;
         }
 
         public bool GetBool(string name)

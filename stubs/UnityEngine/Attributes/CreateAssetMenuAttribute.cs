@@ -4,8 +4,5 @@ namespace UnityEngine
     [System.AttributeUsage(System.AttributeTargets.Class)]
     public sealed class CreateAssetMenuAttribute : System.Attribute
     {
-        public string menuName { get; set; }
-        public string fileName { get; set; }
-        public int order { get; set; }
     }
 }

@@ -4,15 +4,12 @@ namespace UnityEngine
     [System.AttributeUsage(System.AttributeTargets.Field, AllowMultiple = true)]
     public class SpaceAttribute : System.Attribute
     {
-        public readonly float height;
-
         public SpaceAttribute() : this(8f)
         {
         }
 
         public SpaceAttribute(float height)
         {
-            this.height = height;
         }
     }
 }

@@ -4,17 +4,12 @@ namespace UnityEngine
     [System.AttributeUsage(System.AttributeTargets.Field)]
     public class TextAreaAttribute : System.Attribute
     {
-        public readonly int minLines;
-        public readonly int maxLines;
-
         public TextAreaAttribute() : this(3, 3)
         {
         }
 
         public TextAreaAttribute(int minLines, int maxLines)
         {
-            this.minLines = minLines;
-            this.maxLines = maxLines;
         }
     }
 }

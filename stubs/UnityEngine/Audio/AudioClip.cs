@@ -7,7 +7,6 @@ namespace UnityEngine
 
         /// <summary>Length of the clip in samples per channel.</summary>
         public int samples { get; private set; }
-        public int channels { get; private set; }
         /// <summary>Sample rate in Hz.</summary>
         public int frequency { get; private set; }
         /// <summary>Length in seconds.</summary>
@@ -18,7 +17,6 @@ namespace UnityEngine
             AudioClip clip = new AudioClip();
             clip.name = name;
             clip.samples = lengthSamples;
-            clip.channels = channels;
             clip.frequency = frequency;
             return clip;
         }

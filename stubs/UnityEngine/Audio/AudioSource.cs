@@ -35,8 +35,6 @@ namespace UnityEngine
         public AudioClip lastOneShot { get; private set; }
         /// <summary>Host side: how many one-shots were played.</summary>
         public int oneShotCount { get; private set; }
-        /// <summary>Host side: the volume scale of the last one-shot.</summary>
-        public float lastOneShotVolume { get; private set; }
 
         /// <summary>Plays the clip from its start; nothing without a clip or on a disabled source.</summary>
         public void Play()
@@ -62,7 +60,6 @@ namespace UnityEngine
         {
             if (clip == null || !isActiveAndEnabled) return;
             lastOneShot = clip;
-            lastOneShotVolume = volumeScale;
             oneShotCount++;
         }
 

@@ -12,16 +12,6 @@ namespace UnityEngine.Events
             listeners.Add(call);
         }
 
-        public void RemoveListener(UnityAction call)
-        {
-            listeners.Remove(call);
-        }
-
-        public void RemoveAllListeners()
-        {
-            listeners.Clear();
-        }
-
         /// <summary>Calls the listeners present when it starts; changes made by a listener apply from the next Invoke.</summary>
         public void Invoke()
         {

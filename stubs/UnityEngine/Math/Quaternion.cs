@@ -84,8 +84,6 @@ namespace UnityEngine
             return FromBasis(r, u, f);
         }
 
-        public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
-
         // The rotation whose matrix has columns r, u, f (an orthonormal right-handed basis).
         private static Quaternion FromBasis(Vector3 r, Vector3 u, Vector3 f)
         {
@@ -132,8 +130,6 @@ namespace UnityEngine
             return new Quaternion(q.x / mag, q.y / mag, q.z / mag, q.w / mag);
         }
 
-        public void Normalize() { this = Normalize(this); }
-
         // Normalized linear interpolation along the shorter way; t clamped to 0..1.
         public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
         {
@@ -170,10 +166,5 @@ namespace UnityEngine
         }
 
         public override int GetHashCode() { return System.HashCode.Combine(x, y, z, w); }
-
-        public override string ToString()
-        {
-            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F5}, {1:F5}, {2:F5}, {3:F5})", x, y, z, w);
-        }
     }
 }

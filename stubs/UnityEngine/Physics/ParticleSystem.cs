@@ -29,7 +29,7 @@ namespace UnityEngine
 
         public Color startColor { get; set; } = new Color(1f, 1f, 1f, 1f);
 
-        /// <summary>True from creation until Stop, and again after Play.</summary>
+        /// <summary>True from creation until Stop.</summary>
         public bool isPlaying { get; private set; } = true;
 
         /// <summary>Host side: how many particles Emit was asked for in total.</summary>
@@ -38,12 +38,6 @@ namespace UnityEngine
         public void Emit(int count)
         {
             if (count > 0) emittedCount += count;
-        }
-
-        /// <summary>Plays this system and (withChildren, the default as in Unity) its child systems.</summary>
-        public void Play(bool withChildren = true)
-        {
-            foreach (ParticleSystem ps in Systems(withChildren)) ps.isPlaying = true;
         }
 
         /// <summary>Stops this system and (withChildren, the default as in Unity) its child systems.</summary>

@@ -44,8 +44,6 @@ namespace UnityEngine
             if (best == null) return false;
             hitInfo.collider = best;
             hitInfo.distance = (float)bestDist;
-            hitInfo.point = new Vector3((float)(o[0] + d[0] * bestDist), (float)(o[1] + d[1] * bestDist),
-                                        (float)(o[2] + d[2] * bestDist));
             return true;
         }
 

@@ -1,11 +1,9 @@
-// Stand-in for Unity's RaycastHit: what Physics.Raycast hit (collider, point, distance, transform).
+// Stand-in for Unity's RaycastHit: what Physics.Raycast hit (collider, distance).
 namespace UnityEngine
 {
     public struct RaycastHit
     {
         public Collider collider { get; internal set; }
-        public Vector3 point { get; internal set; }
         public float distance { get; internal set; }
-        public Transform transform => collider != null ? collider.transform : null;
     }
 }

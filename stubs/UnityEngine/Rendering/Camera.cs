@@ -1,4 +1,4 @@
-// Stand-in for Unity's Camera: main, targetTexture, and a plain screen/world mapping (orthographic, 100 px a unit).
+// Stand-in for Unity's Camera: targetTexture and a plain screen/world mapping (orthographic, 100 px a unit).
 namespace UnityEngine
 {
     public class Camera : Behaviour
@@ -7,19 +7,6 @@ namespace UnityEngine
         public const float PixelsPerUnit = 100f;
 
         public RenderTexture targetTexture { get; set; }
-
-        /// <summary>The first enabled camera tagged "MainCamera" on an active object, else null.</summary>
-        public static Camera main
-        {
-            get
-            {
-                foreach (Camera camera in FindObjectsOfType<Camera>())
-                {
-                    if (camera.enabled && camera.CompareTag("MainCamera")) return camera;
-                }
-                return null;
-            }
-        }
 
         /// <summary>x, y: pixels from the screen's bottom left, the centre being the camera's axis, 100 px a
         /// unit along its right and up; z: distance along its forward. The inverse of ScreenToWorldPoint.</summary>

@@ -7,9 +7,6 @@ namespace UnityEngine
         public struct BlitRecord
         {
             public Texture source;
-            public RenderTexture dest;
-            public Material mat;
-            public int pass;
         }
 
         /// <summary>Blits since the last reset.</summary>
@@ -18,14 +15,9 @@ namespace UnityEngine
         /// <summary>The last blit (default when none).</summary>
         public static BlitRecord lastBlit { get; private set; }
 
-        public static void Blit(Texture source, RenderTexture dest)
-        {
-            Blit(source, dest, null, -1);
-        }
-
         public static void Blit(Texture source, RenderTexture dest, Material mat, int pass = -1)
         {
-            lastBlit = new BlitRecord { source = source, dest = dest, mat = mat, pass = pass };
+            lastBlit = new BlitRecord { source = source };
             blitCount++;
         }
 

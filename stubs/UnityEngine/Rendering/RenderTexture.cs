@@ -1,17 +1,14 @@
-// Stand-in for Unity's RenderTexture: a size and depth; temporary ones are created, then released.
+// Stand-in for Unity's RenderTexture: a size; temporary ones are created, then released.
 namespace UnityEngine
 {
     public class RenderTexture : Texture
     {
         private bool m_Created;
 
-        public int depth { get; private set; }
-
         public RenderTexture(int width, int height, int depth)
         {
             m_Width = width;
             m_Height = height;
-            this.depth = depth;
         }
 
         public bool Create()

@@ -22,15 +22,5 @@ namespace UnityEngine.SceneManagement
                 return buildIndex >= 0 && buildIndex < Engine.buildScenes.Count ? Engine.buildScenes[buildIndex] : "Scene" + buildIndex;
             }
         }
-
-        public bool isLoaded
-        {
-            get { return true; }
-        }
-
-        public bool IsValid()
-        {
-            return true;
-        }
     }
 }

@@ -15,11 +15,6 @@ namespace UnityEngine.SceneManagement
 
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
-        public static int sceneCount
-        {
-            get { return 1; }
-        }
-
         public static Scene GetActiveScene()
         {
             return active;

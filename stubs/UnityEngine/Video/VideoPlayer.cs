@@ -1,4 +1,4 @@
-// Stand-in for Unity's VideoPlayer: play/pause/stop state only, no video.
+// Stand-in for Unity's VideoPlayer: play state only, no video.
 namespace UnityEngine.Video
 {
     public class VideoPlayer : Behaviour
@@ -8,16 +8,6 @@ namespace UnityEngine.Video
         public void Play()
         {
             isPlaying = true;
-        }
-
-        public void Pause()
-        {
-            isPlaying = false;
-        }
-
-        public void Stop()
-        {
-            isPlaying = false;
         }
     }
 }

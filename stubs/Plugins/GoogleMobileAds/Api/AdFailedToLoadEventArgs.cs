@@ -1,10 +1,9 @@
-// Stand-in for Google Mobile Ads' AdFailedToLoadEventArgs: why an ad failed to load.
+// Stand-in for Google Mobile Ads' AdFailedToLoadEventArgs: the arguments of a failed ad load.
 using System;
 
 namespace GoogleMobileAds.Api
 {
     public class AdFailedToLoadEventArgs : EventArgs
     {
-        public string Message { get; set; }
     }
 }

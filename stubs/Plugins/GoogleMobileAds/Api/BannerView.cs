@@ -11,21 +11,15 @@ namespace GoogleMobileAds.Api
         public BannerView(string adUnitId, AdSize adSize, AdPosition position)
         {
             All.Add(this);
-            AdUnitId = adUnitId;
-            AdSize = adSize;
             Position = position;
         }
 
-        public string AdUnitId { get; private set; }
-        public AdSize AdSize { get; private set; }
         public AdPosition Position { get; private set; }
-        public bool IsLoaded { get; private set; }
         /// <summary>Whether the banner is on screen.</summary>
         public bool IsShown { get; private set; }
 
         public void LoadAd(AdRequest request)
         {
-            IsLoaded = true;
             IsShown = true;
         }
 

@@ -9,13 +9,10 @@ namespace GoogleMobileAds.Api
 
         public InterstitialAd(string adUnitId)
         {
-            AdUnitId = adUnitId;
         }
 
         public event EventHandler<EventArgs> OnAdLoaded;
         public event EventHandler<EventArgs> OnAdClosed;
-
-        public string AdUnitId { get; private set; }
 
         /// <summary>Interstitials played since the session began (all instances).</summary>
         public static int ShownCount { get; private set; }

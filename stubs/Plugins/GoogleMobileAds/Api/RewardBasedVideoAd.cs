@@ -23,29 +23,19 @@ namespace GoogleMobileAds.Api
         public event EventHandler<Reward> OnAdRewarded;
         public event EventHandler<EventArgs> OnAdClosed;
 
-        /// <summary>The ad unit of the last load.</summary>
-        public string AdUnitId { get; private set; }
-
         /// <summary>What a watched video grants (set by the ad unit; the host may change it).</summary>
         public Reward Reward { get; set; } = new Reward { Type = "Reward", Amount = 1 };
 
         /// <summary>Seconds of unscaled time a shown video plays before it ends.</summary>
         public float VideoLength { get; set; } = 30f;
 
-        /// <summary>Whether a shown video is playing.</summary>
-        public bool IsPlaying
-        {
-            get { return playing; }
-        }
-
         /// <summary>Loads a video for the unit; a missing unit id fails with OnAdFailedToLoad.</summary>
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            AdUnitId = adUnitId;
             if (request == null || string.IsNullOrEmpty(adUnitId))
             {
                 loaded = false;
-                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = request == null ? "No ad request" : "No ad unit id" });
+                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs());
                 return;
             }
             loaded = true;
