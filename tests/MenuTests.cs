@@ -17,7 +17,7 @@ public class MenuTests
         rose.Clips("Take 001", 10f);
         rose.Add<AudioSource>();
         return rose.Add<RoseAnimationHandler>("startTime", 2f, "endTime", 4f, "englishVoices", new[] { Build.Clip("En") },
-            "arabicVoices", new[] { Build.Clip("Ar") }, "activatables", new GameObject[0]);
+            "arabicVoices", new[] { Build.Clip("Ar") });
     }
 
     [Fact]
