@@ -42,6 +42,7 @@ public class MenuTests
     public void SplashDogBarksThenRandomClips()
     {
         Engine.Reset();
+        Random.InitState(1);
         GameObject dog = Build.Root("Dog");
         Animation anim = dog.Clips("Bark", 1f, "Playful1", .5f, "Surprise", .5f, "Give_paw", .5f);
         dog.Add<DogAnimationSplash>();
