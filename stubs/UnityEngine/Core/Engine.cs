@@ -347,7 +347,7 @@ namespace UnityEngine
         {
             foreach (Coroutine co in coroutines.ToList())
             {
-                if (co.done || co.owner.destroyed)
+                if (co.owner.destroyed)
                 {
                     coroutines.Remove(co);
                     continue;
@@ -412,7 +412,6 @@ namespace UnityEngine
 
         internal static void ScheduleDestroy(Object obj, float t)
         {
-            obj.destroyPending = true;
             destroys.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
         }
 

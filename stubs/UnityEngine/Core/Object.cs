@@ -10,7 +10,6 @@ namespace UnityEngine
         readonly int id = ++nextId;
         string objectName = "";
         internal bool destroyed;
-        internal bool destroyPending;
 
         public virtual string name
         {
