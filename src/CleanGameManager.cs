@@ -13,6 +13,8 @@ public class CleanGameManager : MonoBehaviour
     public static Tool currentTool;
     public bool isClean;
     public Renderer[] bins;
+    int checkFrame;
+    int checksThisFrame;
 
     private void Awake()
     {
@@ -27,15 +29,17 @@ public class CleanGameManager : MonoBehaviour
 
     /// <summary>
     /// Each piece of dirt (GarbageDraggable, CleanSmoke, CleanWater) calls this as it goes. Its
-    /// Destroy is deferred to the end of the frame, so it still counts here: one piece left, or
-    /// none, means the caller was the last.
+    /// Destroy is deferred to the end of the frame, so it and every other caller of this frame
+    /// still count here: no more pieces left than calls this frame means the dirt is all gone.
     /// </summary>
     public void CheckIfFinished()
     {
+        checksThisFrame = checkFrame == Time.frameCount ? checksThisFrame + 1 : 1;
+        checkFrame = Time.frameCount;
         int dirtLeft = FindObjectsOfType<GarbageDraggable>().Length
             + FindObjectsOfType<CleanSmoke>().Length
             + FindObjectsOfType<CleanWater>().Length;
-        if (dirtLeft > 1)
+        if (dirtLeft > checksThisFrame)
             return;
 
         isClean = true;

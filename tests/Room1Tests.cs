@@ -114,11 +114,12 @@ public class Room1Tests
         icon.SendMessage("OnMouseUp");
         Assert.True(icon.activeInHierarchy && icon.transform.parent.name == "Frame" && !sfx.isPlaying && CleanGameManager.currentTool == Tool.noTool);
 
+        // Time stands while both are dropped, so they glide side by side and reach their bins in one frame.
+        Time.timeScale = 0;
         Drop(can, 2, 0);
         Assert.Equal(4812, Diamonds);
-        Engine.RunFor(1);
-        Assert.True(can == null && Gm.CurrentGameState == GameState.clean);
         Drop(paper, -2, 0);
+        Time.timeScale = 1;
         Engine.RunFor(1);
         Assert.True(paper == null && book == null && Gm.CurrentGameState == GameState.color);
         Assert.DoesNotContain(bins, b => b.gameObject.activeSelf);
