@@ -106,6 +106,7 @@ public class AdsManager : MonoBehaviour
         else
         {
             RequestInterstital();
+            Invoke("ShowInterstital", 15f);
         }
     }
 

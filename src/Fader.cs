@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class Fader : MonoBehaviour {
     private Image image;
-    private float targetAlpha;
+    private float targetAlpha = 1;
     public bool isFading;
 	void Start () {
         image = GetComponent<Image>();
@@ -12,7 +12,6 @@ public class Fader : MonoBehaviour {
 	void Update () {
 		if(isFading)
         {
-            FadeIn();
             Color c = image.color;
             // The gap is measured before this frame's step.
             float deltaC = Mathf.Abs(c.a - targetAlpha);
@@ -26,6 +25,7 @@ public class Fader : MonoBehaviour {
                 if(image.color.a <= 0.1)
                 {
                     isFading = false;
+                    FadeIn();
                     return;
                 }
                 FadeOut();

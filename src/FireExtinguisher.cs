@@ -41,6 +41,9 @@ public class FireExtinguisher : MonoBehaviour
 
     private void OnMouseDown()
     {
+        // Mouse messages reach a disabled script too.
+        if (!enabled)
+            return;
         screenPoint = cam.WorldToScreenPoint(transform.position);
         // The offset keeps the grab point under the pointer instead of snapping the object's
         // centre to it.
@@ -61,6 +64,8 @@ public class FireExtinguisher : MonoBehaviour
 
     private void OnMouseDrag()
     {
+        if (!enabled)
+            return;
         if (DiamondsManager.Instance.diamonds < diamondsNeeded)
             return;
         Vector3 _curScreen = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
@@ -91,6 +96,8 @@ public class FireExtinguisher : MonoBehaviour
 
     private void OnMouseUp()
     {
+        if (!enabled)
+            return;
         SetInitialPos();
     }
 

@@ -45,7 +45,8 @@ public class FireIntinsity : MonoBehaviour
         sparks.startColor = new Color(sparks.startColor.r, sparks.startColor.g, sparks.startColor.b, sparks.startColor.a - factor);
         fireFlames.startColor = new Color(fireFlames.startColor.r, fireFlames.startColor.g, fireFlames.startColor.b, fireFlames.startColor.a - factor);
 
-        if (smoke.startColor.a <= 0)
+        // A fire that is already out counts once.
+        if (smoke.startColor.a <= 0 && GetComponent<Renderer>().enabled)
         {
             GetComponent<Renderer>().enabled = false;
             firesOn--;

@@ -42,7 +42,7 @@ public class GarbageDraggable : MonoBehaviour
         if (isLerping || (Input.GetKey(KeyCode.Q) && target != null))
         {
             transform.position = Vector3.Lerp(transform.position, target.transform.position, Time.deltaTime * 5);
-            Quaternion.Lerp(transform.rotation, target.transform.rotation, Time.deltaTime * 5);
+            transform.rotation = Quaternion.Lerp(transform.rotation, target.transform.rotation, Time.deltaTime * 5);
             // The piece is destroyed once within 0.2 units, and the finish check runs first.
             if (Vector3.Distance(transform.position, target.transform.position) < 0.2f)
             {

@@ -12,7 +12,8 @@ public class GlowComposite : MonoBehaviour
 
     void OnEnable()
     {
-        _compositeMat = new Material(Shader.Find("GamerBox/GlowComposite"));
+        if (_compositeMat == null)
+            _compositeMat = new Material(Shader.Find("GamerBox/GlowComposite"));
     }
 
     void OnPreRender()

@@ -20,6 +20,11 @@ public class OnReplaceObject : MonoBehaviour
         SceneManager.sceneLoaded += ResetReplacable;
     }
 
+    private void OnDestroy()
+    {
+        SceneManager.sceneLoaded -= ResetReplacable;
+    }
+
     private void ResetReplacable(Scene scene, LoadSceneMode mode)
     {
         Debug.Log("Reset Replacables..");

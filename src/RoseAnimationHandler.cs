@@ -50,8 +50,9 @@ public class RoseAnimationHandler : MonoBehaviour {
             }
 
         }
-        // This runs every frame once the time passes endTime; when disActivate keeps the object,
-        // speed zero holds the time there, so the restore and SetNextPoint repeat.
+        // This runs once the time passes endTime; when disActivate keeps the object, speed zero
+        // holds the time there and this script turns itself off, so the restore and SetNextPoint
+        // run once.
         if (anim["Take 001"].time >= endTime) {
             QuitAppManager.Instance.SetPlayOrWatch(true);
             foreach (Button b in buttons) {
@@ -67,6 +68,7 @@ public class RoseAnimationHandler : MonoBehaviour {
             }
             if (disActivate) {
                 anim["Take 001"].speed = 0;
+                enabled = false;
             }
             else {
                 Destroy(gameObject);

@@ -35,6 +35,9 @@ public class RotateMoveCamera : MonoBehaviour
         _sensitivity = 0.4f;
         // Store the  rotations.
         _CamRot = Camera.transform.localEulerAngles;
+        // The look starts from them, with the pitch read as -180 to 180.
+        rotationX = _CamRot.y;
+        rotationY = -(_CamRot.x > 180 ? _CamRot.x - 360 : _CamRot.x);
 
         if (GetComponent<CameraOnPath>() != null)
             isControlling = false;

@@ -7,6 +7,7 @@ public class SoapMovement : MonoBehaviour
 
     private Vector3 initialPoint, screenPoint, offset;
     bool hasBrillOn, hasSoapOn;
+    float drain;
 
     void Update()
     {
@@ -18,9 +19,11 @@ public class SoapMovement : MonoBehaviour
         {
             if (WaterOff.isWaterOn)
             {
-                // The int cast truncates: at 60 fps this drops 3 per frame, so 150 particles clear
-                // in 50 frames.
-                this.GetComponent<ParticleSystem>().maxParticles -= (int)(200 * Time.deltaTime);
+                // 200 particles a second, the part below a whole particle carried to the next frame,
+                // so 150 particles clear in 0.75 s.
+                drain += 200 * Time.deltaTime;
+                this.GetComponent<ParticleSystem>().maxParticles -= (int)drain;
+                drain -= (int)drain;
                 if (this.GetComponent<ParticleSystem>().maxParticles <= 0)
                 {
                     hasSoapOn = false;

@@ -34,6 +34,7 @@ public class SofraSet : MonoBehaviour
         cb.normalColor = c;
         cb.disabledColor = c;
         cb.pressedColor = Color.white;
+        b.colors = cb;
         b.onClick.AddListener(OnClick);
     }
 

@@ -12,7 +12,8 @@ public class TargetMaterial : MonoBehaviour
         renderer = GetComponent<Renderer>();
         // The original materials are kept so SetMaterial can restore them after every slot shows
         // fadeMaterial.
-        mats = renderer.materials;
+        if (mats == null)
+            mats = renderer.materials;
 
         Material[] fadeMats = new Material[mats.Length];
         for (int i = 0; i < mats.Length; i++)

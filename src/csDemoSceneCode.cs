@@ -23,7 +23,7 @@ public class csDemoSceneCode : MonoBehaviour {
 		if(Input.GetKeyDown(KeyCode.Z)) {
 
 			if(i <= 0) {
-				i = 99;
+				i = Effect.Length - 1;
 			}else {
 				i--;
 			}
@@ -46,7 +46,7 @@ public class csDemoSceneCode : MonoBehaviour {
 		
 		// X steps forward, Z steps back, and C replays the current effect.
 		if(Input.GetKeyDown(KeyCode.X)) {
-			if(i < 99) {
+			if(i < Effect.Length - 1) {
 				i++;
 			}else {
 				i = 0;

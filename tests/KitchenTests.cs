@@ -166,9 +166,9 @@ public class KitchenTests
         Use(Tool.soap, "Soap1", 11);
         Assert.True(WaterOff.CanUseWater);
         Send("Tap");
-        Engine.Frames(50);
+        Engine.RunFor(.74f, 1 / 250f);
         Assert.True(WaterOff.isWaterOn && !Guide(0));
-        Engine.Frame();
+        Engine.RunFor(.02f, 1 / 250f);
         Assert.False(WaterOff.isWaterOn || F("Soap0") || F("Soap1"));
         GameObject wet = F("Wet00");
         Assert.True(wet.GetComponent<Renderer>().enabled && wet.GetComponent<Collider>().enabled);

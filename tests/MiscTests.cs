@@ -168,7 +168,7 @@ public class MiscTests
         var target = obj.Add<TargetMaterial>("fadeMaterial", Build.Material("F"));
         var video = N("V", r); video.Add<MeshRenderer>(); video.Add<VideoScript>();
         var player = video.Add<UnityEngine.Video.VideoPlayer>(); var audio = video.Add<AudioSource>();
-        var img = N("I", r).Add<Image>("color", Color.clear); img.gameObject.Add<Fader>("isFading", true);
+        var img = N("I", r).Add<Image>("color", Color.clear); var fade = img.gameObject.Add<Fader>("isFading", true);
         r.SetActive(true);
         Equal("F,F", Mats());
         F();
@@ -177,9 +177,11 @@ public class MiscTests
         Equal((0.17, true, 0.75f, Color.red, 2), (Round(img.color.a, 2), player.isPlaying, audio.volume, cmd.CurrentColor, cmd.Renderers.Length));
         Equal(new[] { cmd }, GlowController.glowObjects);
         F(59);
-        Equal((0.5, 1.0), (Round(glow.GetColor("_GlowColorMult").g, 3), Round(img.color.a, 2)));
+        Equal(0.5, Round(glow.GetColor("_GlowColorMult").g, 3));
         target.SetMaterial();
         Equal("A (Instance),B (Instance)", Mats());
+        F(20);
+        Equal((false, 0.001), (fade.isFading, Round(img.color.a, 3)));
     }
 
     [Fact]
@@ -188,8 +190,8 @@ public class MiscTests
         var r = Root();
         var fx = Prefab("Fx"); fx.Add<csDestroyEffect>();
         var text = r.Add<GUIText>();
-        r.Add<csDemoSceneCode>("EffectNames", Enumerable.Range(0, 100).Select(i => "E" + i).ToArray(), "Effect2Names", new[] { "E1" },
-            "Effect", Enumerable.Repeat(fx.transform, 100).ToArray(), "Text1", text);
+        r.Add<csDemoSceneCode>("EffectNames", Enumerable.Range(0, 3).Select(i => "E" + i).ToArray(), "Effect2Names", new[] { "E1" },
+            "Effect", Enumerable.Repeat(fx.transform, 3).ToArray(), "Text1", text);
         GameObject maker = N("M", r), keeper = N("K", r);
         maker.transform.position = Vector3.right;
         maker.Add<csPrefebMake>("MakePrefeb", Prefab("S").transform, "DeadTime", 1f);
@@ -197,7 +199,7 @@ public class MiscTests
         r.SetActive(true); F();
         Transform first = maker.transform.GetChild(0), kept = keeper.transform.GetChild(0);
         Equal(Vector3.right, first.position);
-        foreach (var (key, shown, y) in new[] { (KeyCode.C, "1:E0", 5f), (KeyCode.X, "2:E1", 0.2f), (KeyCode.Z, "1:E0", 5), (KeyCode.Z, "100:E99", 5), (KeyCode.X, "1:E0", 5) })
+        foreach (var (key, shown, y) in new[] { (KeyCode.C, "1:E0", 5f), (KeyCode.X, "2:E1", 0.2f), (KeyCode.Z, "1:E0", 5), (KeyCode.Z, "3:E2", 5), (KeyCode.X, "1:E0", 5) })
         {
             Press(key); Equal((shown, y), (text.text, Object.FindObjectsOfType<csDestroyEffect>().Single().transform.position.y));
         }

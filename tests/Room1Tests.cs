@@ -144,6 +144,9 @@ public class Room1Tests
     public void RoseSceneCameraPathAndTutorialOnce()
     {
         Room1(true);
+        rose.GetComponent<RoseAnimationHandler>().disActivate = true;
+        foreach (var t in new[] { root.transform.GetChild(0), cam.transform })
+            t.localEulerAngles = new Vector3(0, 40, 0);
         Play.Load("Room1", root);
         var take = rose.GetComponent<Animation>()["Take 001"];
         Assert.True(CameraOnPath.index < 2 && take.speed == 0 && take.time == 1);
@@ -151,7 +154,7 @@ public class Room1Tests
         Assert.True(CameraOnPath.index == 2 && take.speed == 1 && Music.volume == .05f && !RotateMoveCamera.isControlling);
         Assert.DoesNotContain(Object.FindObjectsOfType<Button>(), b => b.interactable);
         Engine.RunFor(2);
-        Assert.True(rose == null && Music.volume == 1 && GameObject.Find("After"));
+        Assert.True(rose && take.speed == 0 && Music.volume == 1 && GameObject.Find("After"));
         Assert.DoesNotContain(Object.FindObjectsOfType<Button>(), b => !b.interactable);
         Assert.True(RotateMoveCamera.isControlling && !CameraOnPath.isFollowingPath);
 
@@ -159,7 +162,8 @@ public class Room1Tests
         Engine.Frame();
         Input.mousePosition = new Vector3(150, -5000);
         Engine.Frame();
-        Near(new Vector3(330, 359, 0), cam.transform.localEulerAngles);
+        Near(new Vector3(330, 39, 0), cam.transform.localEulerAngles);
+        Assert.Equal(3, CameraOnPath.index);
         var tutorial = Tutorial();
         Assert.True(tutorial.IsPlaying("TutorialAnimation") && GameObject.Find("Hand"));
         tutorial.SendMessage("SetHasWatchedTutorial");

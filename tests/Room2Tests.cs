@@ -91,6 +91,18 @@ public class Room2Tests
     }
 
     [Fact]
+    public void ExtinguisherStaysBeforeThePromo()
+    {
+        Load();
+        PlayerPrefs.SetInt("didWatchPromo", 0);
+        enable.SendMessage("OnMouseDown");
+        Vector3 at = ext.transform.localPosition = Vector3.one;
+        ext.SendMessage("OnMouseDown"); Drag(3);
+        ext.SendMessage("OnMouseUp");
+        Assert.Equal((at, 4900, 2f), (ext.transform.localPosition, D.diamonds, fires[0].GetComponent<Light>().intensity));
+    }
+
+    [Fact]
     public void TwoMustReplaceSwapsMoveToClean()
     {
         Load();
