@@ -28,19 +28,19 @@ public class QualityScript : MonoBehaviour
 
     private void ChooseQuality()
     {
-        int tempI = 0;
+        int qualityLevel = 0;
 
         // Dispositivos cu memorie mai mica de 2 GB - quality: LOW
         if (SystemInfo.systemMemorySize < 2048)
-            tempI = 0;
+            qualityLevel = 0;
         else
         {
             // Restul dispozitivelor - quality: MEDIUM
-            tempI = 1;
+            qualityLevel = 1;
         }
 
-        QualitySettings.SetQualityLevel(tempI);
-        Debug.Log("Quality: " + tempI);
+        QualitySettings.SetQualityLevel(qualityLevel);
+        Debug.Log("Quality: " + qualityLevel);
 
     }
 }
