@@ -65,7 +65,7 @@ public class DiamondsManager : MonoBehaviour {
   /// </summary>
   public void AddPoints(int points) {
     canShowGuide = true;
-    if ((long) diamonds + (long) points > int.MaxValue) {
+    if ((long) diamonds + points > int.MaxValue) {
       return;
     }
     AudioManager.Instance.PlayEffect(effect);

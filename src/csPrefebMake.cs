@@ -10,7 +10,7 @@ public class csPrefebMake : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		_MakePrefeb = Instantiate(MakePrefeb, transform.position, Quaternion.identity) as Transform;
+		_MakePrefeb = Instantiate(MakePrefeb, transform.position, Quaternion.identity);
 		_MakePrefeb.transform.parent = transform;
 	}
 	
@@ -27,7 +27,7 @@ public class csPrefebMake : MonoBehaviour {
 			Destroy(_MakePrefeb.gameObject, DeadTime);
 		}else {
 			if(!_MakePrefeb) {
-				_MakePrefeb = Instantiate(MakePrefeb, transform.position, Quaternion.identity) as Transform;
+				_MakePrefeb = Instantiate(MakePrefeb, transform.position, Quaternion.identity);
 				_MakePrefeb.transform.parent = transform;
 			}
 		}

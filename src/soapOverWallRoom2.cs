@@ -59,7 +59,7 @@ public class soapOverWallRoom2 : MonoBehaviour
                 {
                     hasSoapOn = true;
                     GetComponent<BoxCollider>().enabled = false;
-                    GetComponentInParent<CleanSmoke>().CheckSoap((float)GetComponent<ParticleSystem>().maxParticles / (float)preferedMaxParticles);
+                    GetComponentInParent<CleanSmoke>().CheckSoap((float)GetComponent<ParticleSystem>().maxParticles / preferedMaxParticles);
                 }
 			}
 		}
